@@ -6,7 +6,7 @@ using static UnityEngine.GameObject;
 public static class Play {
 	public static void Main () {
 		new GameObject("Splash").AddComponent<SwitchToGame>();
-		while (live.Count > 0)
+		while (Application.loadedLevelName != "scene")
 			Run(1);
 		Say($"splash: loaded {Application.loadedLevelName}");
 		Scene();
