@@ -41,8 +41,8 @@ public static class Play {
 		crate.position = new Vector3(9, 0, 0);
 		Run(1);
 		Say($"crate pushed to x 9: next frame x {crate.position.x}");
+		var sound = Find("Water").GetComponent<AudioSource>();
 		for (int i = 0; i < 2; i++) {
-			var sound = Find("Water").GetComponent<AudioSource>();
 			Hit("Water", "Player", "OnTriggerEnter2D");
 			Say($"enter water: sound playing {sound.isPlaying}");
 			sound.isPlaying = false;
