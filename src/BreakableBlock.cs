@@ -8,7 +8,7 @@ public class BreakableBlock : MonoBehaviour {
 	public GameObject explosionPrefab;
 	public bool destroyByTimer;
 	public float destroyTime = 2.00f;
-	private bool isTrigged;
+	private bool isTriggered;
 
 	/// <summary>
 	/// Without the timer, destroyTime is reset to 0 and then counts up while touching, so the block
@@ -20,7 +20,7 @@ public class BreakableBlock : MonoBehaviour {
 	}
 
 	void  Update (){
-		if(isTrigged && destroyByTimer){
+		if(isTriggered && destroyByTimer){
 			// Destroy takes effect at frame end, so the countdown below still runs once more;
 			// harmless.
 			if(destroyTime<0){
@@ -51,7 +51,7 @@ public class BreakableBlock : MonoBehaviour {
 			}
 			destroyTime+=Time.deltaTime;
 		}else{
-			isTrigged = true;
+			isTriggered = true;
 		}
 	}
 }
